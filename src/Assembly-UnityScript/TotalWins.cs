@@ -1,0 +1,30 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class TotalWins : MonoBehaviour
+{
+	public virtual void Start()
+	{
+		((TextMesh)this.GetComponent(typeof(TextMesh))).renderer.material.color = Color.black;
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		((TextMesh)this.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("Total Winnings: ", machine.totalwin);
+		if (machine.gamblego < 2 && this.renderer.enabled == flag)
+		{
+			this.renderer.enabled = false;
+		}
+		if (machine.gamblego >= 2 && !this.renderer.enabled)
+		{
+			this.renderer.enabled = true;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

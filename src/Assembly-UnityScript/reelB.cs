@@ -1,0 +1,36 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class reelB : MonoBehaviour
+{
+	public int ID;
+
+	public virtual void Start()
+	{
+		this.renderer.material.shader = Shader.Find("Unlit/Texture");
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		float num = machine.bottomreel[this.ID];
+		if (!(num > (float)13) && !(num < (float)1) && this.renderer.material.mainTexture != MainScreen.mats[(int)(num - (float)1)])
+		{
+			this.renderer.material.mainTexture = MainScreen.mats[(int)(num - (float)1)];
+		}
+		if (machine.gamblego > 1 && this.renderer.enabled == flag)
+		{
+			this.renderer.enabled = false;
+		}
+		if (machine.gamblego < 2 && !this.renderer.enabled)
+		{
+			this.renderer.enabled = true;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

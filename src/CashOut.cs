@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class CashOut : MonoBehaviour {
+
+public AudioClip beep;
+
+	public void Update () {
+		
+		bool colon = true;
+		
+		if(machine.gamblego < 2 )
+		if(collider.enabled == colon)
+		collider.enabled = false;
+		
+		
+		
+		if(machine.gamblego >= 2 )	
+		if(collider.enabled != colon)
+		collider.enabled = true;
+	
+	}
+	
+		public void Selected(){
+		
+		if(machine.soundfx)
+		audio.PlayOneShot(beep);
+		
+		CameraS.camP = machine.maincamV;
+	
+		machine.credits += machine.totalwin;
+		machine.lifewinsCredits += machine.totalwin;
+		machine.gamblego = 0;
+		
+		EncryptPP.saveint("8251" , "2462" , machine.credits);
+	}
+}

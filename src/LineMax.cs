@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class LineMax : MonoBehaviour {
+
+	public void Start () {
+		
+		RenderSettings.haloStrength = 0.5f;
+		
+	}
+	
+	public void Update () {
+		
+			if(machine.lines == 25 || machine.bet * 25 > machine.credits + machine.tapjoycredits)
+			if(light.range != 0)
+			{
+			light.range = 0;
+			}
+
+			if(machine.lines < 25 && machine.bet * 25 <= machine.credits + machine.tapjoycredits)
+			if(light.range != machine.lightrange)
+			{
+			light.range = machine.lightrange;
+			RenderSettings.haloStrength = 0.5f;
+			}
+			
+}
+	
+	public void Selected(){
+	
+	if(machine.lines < 25 && machine.bet * 25 <= machine.credits + machine.tapjoycredits)
+	  GameObject.FindWithTag("Player").SendMessage("maxlines");
+	
+	}
+}

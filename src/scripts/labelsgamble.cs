@@ -1,0 +1,19 @@
+using UnityEngine;
+
+[System.Serializable]
+public class lablesgamble : MonoBehaviour
+{
+	public virtual void Start ()
+	{
+	}
+
+	public virtual void Update ()
+	{
+		var x = true;
+		if (machine.showlabel && machine.gamblego > 0 && !renderer.enabled)
+			renderer.enabled = true;
+		if (!machine.showlabel || machine.gamblego <= 0)
+			if (renderer.enabled == x)
+				renderer.enabled = false;
+	}
+}
