@@ -25,8 +25,7 @@ public static class Game
             case "tap": return Tap(rest);
             case "type":
                 Engine.Type(rest);
-                Engine.Step();
-                return null;
+                return Frames();
             case "wait":
                 if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) return "wait takes seconds";
                 for (int frames = (int)Math.Round(seconds / Time.deltaTime); frames > 0 && !Engine.quit; frames--) Engine.Step();
@@ -58,7 +57,15 @@ public static class Game
             else return "nothing called " + name + " on the screen";
         }
         Engine.Tap(x, y);
+        return Frames();
+    }
+
+    // The frame that takes the tap or text, then the next one, which on the phone follows at once
+    // (machine.Update works out the total before it reads the touch); none after a QUIT.
+    static string Frames()
+    {
         Engine.Step();
+        if (!Engine.quit) Engine.Step();
         return null;
     }
 

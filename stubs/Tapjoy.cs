@@ -1,5 +1,6 @@
 // Stand-in for the Tapjoy plug-in (TapjoyPlugin), an offer wall and points service: the balance
-// lives here and starts at 0; the offer wall earns nothing. Only a test's own call adds points.
+// lives here, starts at 0 and is not spent below 0; the offer wall earns nothing. Only a test's
+// own call adds points.
 using UnityEngine;
 
 public static class TapjoyPlugin
@@ -10,6 +11,11 @@ public static class TapjoyPlugin
 
     public static void SpendTapPoints(int amount)
     {
+        if (amount > points)
+        {
+            Debug.Log("Tapjoy: spend of " + amount + " points refused, only " + points + " held");
+            return;
+        }
         points -= amount;
         Debug.Log("Tapjoy: spent " + amount + " points, " + points + " left");
     }

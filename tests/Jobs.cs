@@ -20,7 +20,7 @@ public class Jobs
     {
         Fresh();
         var screen = Do("tap BetAdd");
-        Assert.Contains("Bet 2", screen);
+        Assert.Contains("Bet 2 | Lines 25 | Total 50", screen);
         Assert.Contains("lit: BetMinus", screen);
         screen = Do("tap BetMinus", "tap BetMinus");
         Assert.Contains("Bet 1", screen);
@@ -32,7 +32,7 @@ public class Jobs
     {
         Fresh();
         var screen = Do("tap LineMinus");
-        Assert.Contains("Lines 24", screen);
+        Assert.Contains("Lines 24 | Total 24", screen);
         Assert.Contains("LinesScreen(Clone) L1 L2 L3 L4 L5 L6 L7 L8 L9 L10 L11 L12 L13 L14 L15 L16 L17 L18 L19 L20 L21 L22 L23 L24\n", screen);
         screen = Do("tap LineMax", "tap LineAdd");
         Assert.Contains("Lines 25", screen);
@@ -97,7 +97,7 @@ public class Jobs
         Fresh();
         var screen = Menu();
         Assert.Contains("Button GET CREDITS | Button STATS | Button LEADERBOARDS | Button ACHIEVEMENTS | Button OPTIONS | Button * RATE * | Button REMOVE ADS | Button X", screen);
-        Assert.Contains("camera (0.00, 11.96, -26.91)", screen);
+        Assert.Contains("camera (0.00, 11.97, -26.93)", screen);
         TapjoyPlugin.points = 5;
         screen = Do("tap X", "wait 2");
         Assert.Contains("gui: Button gear | Button GP", screen);
