@@ -27,7 +27,7 @@ public void Start () {
 
 public void Update () {
         
-      if( loss >= 25 - machine.lines + 5 || loss >= 15 || spin >= 15 || idletime >= 60)
+      if( loss >= 25 - machine.lines + 5 || loss >= 15 || spin >= 25 || idletime >= 60)
       if(machine.showAds)
       {
        string showthis;

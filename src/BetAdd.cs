@@ -10,7 +10,7 @@ public class BetAdd : MonoBehaviour {
 	
 	public void Update () {
 		
-			if((machine.bet + 1) * machine.lines > machine.credits + machine.tapjoycredits)
+			if((machine.bet + 1) * machine.lines >= machine.credits + machine.tapjoycredits)
 			if(light.range != 0)
 			{
 			light.range = 0;

@@ -70,13 +70,13 @@ public class EncryptPP : MonoBehaviour {
        
        int rcode = Random.Range(10,99);
        string code = "";
-       code = "" + rcode + ( number * rcode );
+       code = "" + rcode + ( (double)number * rcode );
  
        PlayerPrefs.SetString(keyA,code);
        
        rcode = Random.Range(10,99);
        code = "";
-       code = "" + rcode + ( number * rcode );
+       code = "" + rcode + ( (double)number * rcode );
 
        PlayerPrefs.SetString(keyB,code);
        
@@ -97,10 +97,10 @@ public class EncryptPP : MonoBehaviour {
 		val += "" + str[i];
 	}			
 	
-	float num1 = float.Parse(val);
+	double num1 = double.Parse(val);
 	int den1 = int.Parse(dec);
 	
-	float num = num1/den1;
+	float num = (float)(num1/den1);
 
 	str = PlayerPrefs.GetString(keyB);
 	
@@ -113,10 +113,10 @@ public class EncryptPP : MonoBehaviour {
 		val += "" + str[i];
 	}			
 	
-	num1 = float.Parse(val);
+	num1 = double.Parse(val);
 	den1 = int.Parse(dec);
 
-	if(num1/den1 != num)
+	if((float)(num1/den1) != num)
 	{	
 			PlayerPrefs.DeleteAll();
 			return 0;

@@ -11,7 +11,7 @@ audio.clip = coins;
 audio.loop = true;
 audio.Play();
 
-float delayamount = amount / 100;
+float delayamount = amount / 100f;
 
 print("coins: " + delayamount);
 

@@ -31,7 +31,7 @@ public class Spin : MonoBehaviour {
 	
 	else
 	
-	if(machine.credits + machine.tapjoycredits + 1 < machine.totalbet)
+	if(machine.credits + machine.tapjoycredits < machine.totalbet)
 	GameObject.FindWithTag("Player").SendMessage("promptcredits");
 	
 	}

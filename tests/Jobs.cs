@@ -50,11 +50,12 @@ public class Jobs
         Assert.Contains("PayOuts winner", screen);
         Assert.Contains("LinesScreen(Clone) L1\n", screen);
         Assert.Contains("sound: coins plays", screen);
+        Assert.Contains("coins: 0.15", screen);
         Assert.Equal((1, 0, 25), (machine.lifewins, machine.lifeloss, machine.lifespent));
         Assert.Equal(490, EncryptPP.loadint("8251", "2462"));
         Assert.Contains("camera (0.00, 2.80, -6.50)", screen);
 
-        machine.credits = 10;
+        machine.credits = 24;
         Assert.Contains("Button FREE CREDITS", Do("tap Spin"));
     }
 
@@ -247,5 +248,10 @@ public class Jobs
         Fresh();
         EncryptPP.savefloat("a", "b", 12.5f);
         Assert.Equal(12.5f, EncryptPP.loadfloat("a", "b"));
+        for (int i = 0; i < 20; i++)
+        {
+            EncryptPP.savefloat("a", "b", 0.1f);
+            Assert.Equal(0.1f, EncryptPP.loadfloat("a", "b"));
+        }
     }
 }

@@ -8,7 +8,7 @@ public class Rules
 {
     // The rows (Top, Middle, Bottom) each of the 25 lines reads on reels 1 to 5.
     static readonly string[] Paylines = { "MMMMM", "TTTTT", "BBBBB", "TMBMT", "BMTMB", "TTMTT", "BBMBB", "MBBBM", "MTTTM",
-        "TMMMT", "BMMMB", "TMTMT", "BMBMB", "MTMTT", "MBMBB", "MMTMM", "MMBMM", "TBTBT", "BTBTB", "MTBTM", "MBTBM", "TTBTT",
+        "TMMMT", "BMMMB", "TMTMT", "BMBMB", "MTMTM", "MBMBM", "MMTMM", "MMBMM", "TBTBT", "BTBTB", "MTBTM", "MBTBM", "TTBTT",
         "BBTBB", "TBBBT", "BTTTB" };
 
     static string Score(int[] mid) => Spin(Top, mid, Bottom, "wait 5");
@@ -87,12 +87,18 @@ public class Rules
     {
         Fresh();
         machine.credits = 50;
-        Assert.Contains("Bet 1", Do("tap BetAdd"));
+        var screen = Do("tap BetAdd");
+        Assert.Contains("Bet 1", screen);
+        Assert.DoesNotContain("BetAdd", screen.Split("lit:")[1].Split('\n')[0]);
         Assert.Contains("Bet 2 | Lines 24", Do("tap LineMinus", "tap BetAdd"));
         Assert.Contains("Lines 24", Do("tap LineAdd"));
         Assert.Contains("Lines 25", Do("tap LineMax"));
         Assert.Contains("Bet 1", Do("tap BetMinus", "tap BetMinus"));
         Assert.Contains("Lines 1", Do(Enumerable.Repeat("tap LineMinus", 26).ToArray()));
+        (machine.credits, machine.bet, machine.lines) = (55, 3, 25);
+        Assert.Contains("Bet 2 | Lines 25", Do("tap BetMinus"));
+        (machine.bet, machine.lines) = (3, 19);
+        Assert.Contains("Bet 3 | Lines 18", Do("tap LineMinus"));
     }
 
     [Fact]
@@ -137,7 +143,7 @@ public class Rules
         Assert.Contains("Slots shown", Do("wait 0.03"));
         Adverts.spin = 24;
         Assert.DoesNotContain("Slots shown", Do("wait 0.03"));
-        Assert.Contains("NOT READY", global::Menu.debuglog);
+        Assert.DoesNotContain("NOT READY", global::Menu.debuglog);
         Adverts.spin = 25;
         Assert.Contains("Slots shown", Do("wait 0.03"));
         machine.showAds = false;
@@ -151,6 +157,7 @@ public class Rules
         Fresh();
         Assert.Contains("Credits: 500", Do("wait 119.8"));
         Assert.Contains("Credits: 600", Do("wait 0.3"));
+        Assert.Contains("Credits: 600", Restart());
     }
 
     [Fact]

@@ -172,7 +172,7 @@ public class machine : UnityEngine.MonoBehaviour
                 audio.PlayOneShot(beep);
             }
             bet += amount;
-            if (totalbet > credits + tapjoycredits)
+            if (bet * lines > credits + tapjoycredits)
             {
                 bet--;
             }
@@ -197,7 +197,7 @@ public class machine : UnityEngine.MonoBehaviour
             }
             displaylines = true;
             lines += amount;
-            if (totalbet > credits + tapjoycredits)
+            if (bet * lines > credits + tapjoycredits)
             {
                 lines--;
             }
@@ -698,7 +698,7 @@ public class machine : UnityEngine.MonoBehaviour
             lineChk[1] = (int)topreel[1];
             lineChk[2] = (int)reel[2];
             lineChk[3] = (int)topreel[3];
-            lineChk[4] = (int)topreel[4];
+            lineChk[4] = (int)reel[4];
             yield return StartCoroutine(checkwin(14));
         }
         if (lines >= 15)
@@ -707,7 +707,7 @@ public class machine : UnityEngine.MonoBehaviour
             lineChk[1] = (int)bottomreel[1];
             lineChk[2] = (int)reel[2];
             lineChk[3] = (int)bottomreel[3];
-            lineChk[4] = (int)bottomreel[4];
+            lineChk[4] = (int)reel[4];
             yield return StartCoroutine(checkwin(15));
         }
         if (lines >= 16)

@@ -44,6 +44,7 @@ public class freecoin : MonoBehaviour
 			if (!free120show) {
 				free120show = true;
 				machine.credits = machine.credits + 100;
+				EncryptPP.saveint ("8251", "2462", machine.credits);
 			}
 		if (free120show)
 			free120time = free120time + 1 * Time.deltaTime;
