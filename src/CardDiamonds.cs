@@ -3,16 +3,15 @@ using UnityEngine;
 public class CardDiamonds : MonoBehaviour {
 
 	public void Update () {
-		bool colon = true;
 		
 		if(machine.gamblego < 2 )
-		if(collider.enabled == colon)
+		if(collider.enabled)
 		collider.enabled = false;
 		
 		
 		
 		if(machine.gamblego >= 2 )	
-		if(collider.enabled != colon)
+		if(!collider.enabled)
 		collider.enabled = true;
 	
 	}

@@ -6,16 +6,15 @@ public AudioClip beep;
 
 	public void Update () {
 		
-		bool colon = true;
 		
 		if(machine.gamblego < 2 )
-		if(collider.enabled == colon)
+		if(collider.enabled)
 		collider.enabled = false;
 		
 		
 		
 		if(machine.gamblego >= 2 )	
-		if(collider.enabled != colon)
+		if(!collider.enabled)
 		collider.enabled = true;
 	
 	}

@@ -12,9 +12,8 @@ public class LinesDisplay : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		((TextMesh)this.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("Lines ", machine.lines);
-		if (machine.gamblego > 1 && this.renderer.enabled == flag)
+		if (machine.gamblego > 1 && this.renderer.enabled)
 		{
 			this.renderer.enabled = false;
 		}

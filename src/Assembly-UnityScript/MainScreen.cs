@@ -60,7 +60,6 @@ public class MainScreen : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		if (machine.gamblego < 2)
 		{
 			if (!this.collider.enabled)
@@ -78,11 +77,11 @@ public class MainScreen : MonoBehaviour
 		}
 		else
 		{
-			if (this.collider.enabled == flag)
+			if (this.collider.enabled)
 			{
 				this.collider.enabled = false;
 			}
-			if (this.renderer.enabled == flag)
+			if (this.renderer.enabled)
 			{
 				this.renderer.enabled = false;
 			}

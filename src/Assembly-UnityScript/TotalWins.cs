@@ -12,9 +12,8 @@ public class TotalWins : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		((TextMesh)this.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("Total Winnings: ", machine.totalwin);
-		if (machine.gamblego < 2 && this.renderer.enabled == flag)
+		if (machine.gamblego < 2 && this.renderer.enabled)
 		{
 			this.renderer.enabled = false;
 		}

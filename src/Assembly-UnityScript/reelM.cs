@@ -14,13 +14,12 @@ public class reelM : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		float num = machine.reel[this.ID];
 		if (!(num > (float)13) && !(num < (float)1) && this.renderer.material.mainTexture != MainScreen.mats[(int)(num - (float)1)])
 		{
 			this.renderer.material.mainTexture = MainScreen.mats[(int)(num - (float)1)];
 		}
-		if (machine.gamblego > 1 && this.renderer.enabled == flag)
+		if (machine.gamblego > 1 && this.renderer.enabled)
 		{
 			this.renderer.enabled = false;
 		}

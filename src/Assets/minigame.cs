@@ -15,9 +15,8 @@ public Texture spades;
  }
  
  public void OnGUI () {
-bool affirmative = true;
 if (machine.gamblego < 2) {
-if (GetComponent<Renderer>().enabled == affirmative) {GetComponent<Renderer>().enabled = false;}
+if (GetComponent<Renderer>().enabled) {GetComponent<Renderer>().enabled = false;}
 Debug.Log ("Destroyed Mini Game");
 Destroy(gameObject);
 }

@@ -9,10 +9,9 @@ public class lables : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		var x = true;
 		if (machine.showlabel && !renderer.enabled)
 			renderer.enabled = true;
-		if (!machine.showlabel && renderer.enabled == x)
+		if (!machine.showlabel && renderer.enabled)
 			renderer.enabled = false;
 	}
 }

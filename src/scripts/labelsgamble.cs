@@ -9,11 +9,10 @@ public class lablesgamble : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		var x = true;
 		if (machine.showlabel && machine.gamblego > 0 && !renderer.enabled)
 			renderer.enabled = true;
 		if (!machine.showlabel || machine.gamblego <= 0)
-			if (renderer.enabled == x)
+			if (renderer.enabled)
 				renderer.enabled = false;
 	}
 }
