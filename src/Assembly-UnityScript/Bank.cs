@@ -7,12 +7,12 @@ public class Bank : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		((TextMesh)this.GetComponent(typeof(TextMesh))).renderer.material.color = Color.green;
+		this.GetComponent<TextMesh>().renderer.material.color = Color.green;
 	}
 
 	public virtual void Update()
 	{
-		((TextMesh)this.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("Credits: ", machine.credits + machine.tapjoycredits);
+		this.GetComponent<TextMesh>().text = RuntimeServices.op_Addition("Credits: ", machine.credits + machine.tapjoycredits);
 		if (machine.gamblego > 1 && this.renderer.enabled)
 		{
 			this.renderer.enabled = false;

@@ -38,8 +38,8 @@ public class Menu : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.SW = (float)Screen.width;
-		this.SH = (float)Screen.height;
+		this.SW = Screen.width;
+		this.SH = Screen.height;
 		this.SR = this.SW / this.SH;
 	}
 
@@ -60,11 +60,11 @@ public class Menu : MonoBehaviour
 		GUI.skin = this.menuskin;
 		GUI.color = Color.white;
 		GUI.skin.button.fontSize = GUI.skin.label.fontSize = GUI.skin.box.fontSize = GUI.skin.textField.fontSize = GUI.skin.textArea.fontSize = (int)(this.SH / 20f);
-		if (this.menu == 0 && !((double)CameraS.camP.z >= -2.0))
+		if (this.menu == 0 && !(CameraS.camP.z >= -2f))
 		{
-			if (GUI.Button(new Rect((float)0, (float)Screen.height - this.SH / 8f, this.SW / 8f / this.SR, this.SH / 8f), this.gear))
+			if (GUI.Button(new Rect(0, Screen.height - this.SH / 8f, this.SW / 8f / this.SR, this.SH / 8f), this.gear))
 			{
-				CameraS.camP = new Vector3((float)0, (float)12, (float)-27);
+				CameraS.camP = new Vector3(0, 12, -27);
 				this.menu = 1;
 			}
 			if (Menu.googleplaylogin)
@@ -75,7 +75,7 @@ public class Menu : MonoBehaviour
 			{
 				GUI.color = Color.white;
 			}
-			if (GUI.Button(new Rect((float)Screen.width - this.SW / 7f / this.SR, (float)Screen.height - this.SH / 7f, this.SW / 7f / this.SR, this.SH / 7f), this.GP))
+			if (GUI.Button(new Rect(Screen.width - this.SW / 7f / this.SR, Screen.height - this.SH / 7f, this.SW / 7f / this.SR, this.SH / 7f), this.GP))
 			{
 				if (!Menu.googleplaylogin)
 				{

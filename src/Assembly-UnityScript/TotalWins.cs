@@ -7,12 +7,12 @@ public class TotalWins : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		((TextMesh)this.GetComponent(typeof(TextMesh))).renderer.material.color = Color.black;
+		this.GetComponent<TextMesh>().renderer.material.color = Color.black;
 	}
 
 	public virtual void Update()
 	{
-		((TextMesh)this.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("Total Winnings: ", machine.totalwin);
+		this.GetComponent<TextMesh>().text = RuntimeServices.op_Addition("Total Winnings: ", machine.totalwin);
 		if (machine.gamblego < 2 && this.renderer.enabled)
 		{
 			this.renderer.enabled = false;

@@ -15,9 +15,9 @@ public class reelB : MonoBehaviour
 	public virtual void Update()
 	{
 		float num = machine.bottomreel[this.ID];
-		if (!(num > (float)13) && !(num < (float)1) && this.renderer.material.mainTexture != MainScreen.mats[(int)(num - (float)1)])
+		if (!(num > 13) && !(num < 1) && this.renderer.material.mainTexture != MainScreen.mats[(int)(num - 1)])
 		{
-			this.renderer.material.mainTexture = MainScreen.mats[(int)(num - (float)1)];
+			this.renderer.material.mainTexture = MainScreen.mats[(int)(num - 1)];
 		}
 		if (machine.gamblego > 1 && this.renderer.enabled)
 		{
