@@ -114,7 +114,6 @@ public void OnGUI(){
    if(renderer.enabled == false)
    renderer.enabled = true;
    
-   i=1;
 	  for (i=1; i < 26; i++) 
 	  
 			{	

@@ -197,9 +197,7 @@ public class Menu : MonoBehaviour
 		{
 			GUI.Box(new Rect(this.SW / 4f, this.SH / 8f, this.SW / 2f, this.SH / 1.15f), string.Empty);
 			GUI.Box(new Rect(this.SW / 4f, this.SH / 8f, this.SW / 2f, this.SH / 1.15f), string.Empty);
-			string text = null;
-			text = (!machine.musicfx ? "OFF" : "ON");
-			if (GUI.Button(new Rect(this.SW / 4f, this.SH / 8f * 2f, this.SW / 2f, this.SH / 8f), RuntimeServices.op_Addition("MUSIC: ", text)))
+			if (GUI.Button(new Rect(this.SW / 4f, this.SH / 8f * 2f, this.SW / 2f, this.SH / 8f), RuntimeServices.op_Addition("MUSIC: ", !machine.musicfx ? "OFF" : "ON")))
 			{
 				if (machine.musicfx)
 				{
@@ -215,9 +213,7 @@ public class Menu : MonoBehaviour
 					}
 				}
 			}
-			string text2 = null;
-			text2 = (!machine.soundfx ? "OFF" : "ON");
-			if (GUI.Button(new Rect(this.SW / 4f, this.SH / 8f * 3f, this.SW / 2f, this.SH / 8f), RuntimeServices.op_Addition("SOUND FX: ", text2)))
+			if (GUI.Button(new Rect(this.SW / 4f, this.SH / 8f * 3f, this.SW / 2f, this.SH / 8f), RuntimeServices.op_Addition("SOUND FX: ", !machine.soundfx ? "OFF" : "ON")))
 			{
 				if (machine.soundfx)
 				{
@@ -233,9 +229,7 @@ public class Menu : MonoBehaviour
 					}
 				}
 			}
-			string text3 = null;
-			text3 = (!machine.showlabel ? "OFF" : "ON");
-			if (GUI.Button(new Rect(this.SW / 4f, this.SH / 8f * 4f, this.SW / 2f, this.SH / 8f), RuntimeServices.op_Addition("Show Button Labels: ", text3)))
+			if (GUI.Button(new Rect(this.SW / 4f, this.SH / 8f * 4f, this.SW / 2f, this.SH / 8f), RuntimeServices.op_Addition("Show Button Labels: ", !machine.showlabel ? "OFF" : "ON")))
 			{
 				if (machine.showlabel)
 				{
@@ -251,9 +245,7 @@ public class Menu : MonoBehaviour
 					}
 				}
 			}
-			string text4 = null;
-			text4 = (!machine.reelzoom ? "OFF" : "ON");
-			if (GUI.Button(new Rect(this.SW / 4f, this.SH / 8f * 5f, this.SW / 2f, this.SH / 8f), RuntimeServices.op_Addition("SCREEN ZOOM: ", text4)))
+			if (GUI.Button(new Rect(this.SW / 4f, this.SH / 8f * 5f, this.SW / 2f, this.SH / 8f), RuntimeServices.op_Addition("SCREEN ZOOM: ", !machine.reelzoom ? "OFF" : "ON")))
 			{
 				if (machine.reelzoom)
 				{

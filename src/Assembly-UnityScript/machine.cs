@@ -238,7 +238,6 @@ public class machine : UnityEngine.MonoBehaviour
                 audio.PlayOneShot(beep);
             }
             int ib = 0;
-            ib = 0;
             if (tapjoycredits > 0)
             {
                 if (tapjoycredits < totalbet)
@@ -505,7 +504,6 @@ public class machine : UnityEngine.MonoBehaviour
         if (totalwin > 0)
         {
             int totallines = 0;
-            totallines = 0;
             for (int i = 1; i <= 25; i++)
             {
                 if (lineswin[i] == 1)
@@ -805,8 +803,7 @@ public class machine : UnityEngine.MonoBehaviour
     
     virtual public  IEnumerator checkwin(System.Int32 lineID)
     {
-        object tier = null;
-        tier = 0;
+        int tier = 0;
         highwin = 0;
         win = 0;
         S13 = 0;
@@ -1180,7 +1177,7 @@ public class machine : UnityEngine.MonoBehaviour
             lineswin[lineID] = 0;
         }
         totalwin += highwin;
-        if (RuntimeServices.EqualityOperator(tier, 2))
+        if (tier == 2)
         {
             StartCoroutine_Auto(MedWin());
             if (Menu.googleplaylogin)
@@ -1188,7 +1185,7 @@ public class machine : UnityEngine.MonoBehaviour
                 GoogleGamesBinding.DoUnlockAchievementImmediate("YOUR_ACHIEVEMENT_ID_MEDIUM_WIN");
             }
         }
-        if (RuntimeServices.EqualityOperator(tier, 3))
+        if (tier == 3)
         {
             StartCoroutine_Auto(BigWin());
             if (Menu.googleplaylogin)
@@ -1196,7 +1193,7 @@ public class machine : UnityEngine.MonoBehaviour
                 GoogleGamesBinding.DoUnlockAchievementImmediate("YOUR_ACHIEVEMENT_ID_BIG_WIN");
             }
         }
-        if (RuntimeServices.EqualityOperator(tier, 4))
+        if (tier == 4)
         {
             StartCoroutine_Auto(JackPot());
             if (Menu.googleplaylogin)
