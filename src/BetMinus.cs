@@ -17,9 +17,9 @@ public class BetMinus : MonoBehaviour {
 			}
 
 			if(machine.bet > 1)
-			if(light.range != 1)
+			if(light.range != machine.lightrange)
 			{
-			light.range = 1;
+			light.range = machine.lightrange;
 			RenderSettings.haloStrength = 0.5f;
 			}
 			
