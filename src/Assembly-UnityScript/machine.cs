@@ -237,15 +237,15 @@ public class machine : UnityEngine.MonoBehaviour
             {
                 audio.PlayOneShot(beep);
             }
-            int ib = 0;
+            int tapjoypart = 0;
             if (tapjoycredits > 0)
             {
                 if (tapjoycredits < totalbet)
                 {
-                    ib = tapjoycredits;
-                    tapjoycredits -= ib;
-                    TapjoyPlugin.SpendTapPoints(ib);
-                    credits -= totalbet - ib;
+                    tapjoypart = tapjoycredits;
+                    tapjoycredits -= tapjoypart;
+                    TapjoyPlugin.SpendTapPoints(tapjoypart);
+                    credits -= totalbet - tapjoypart;
                 }
                 if (tapjoycredits >= totalbet)
                 {
