@@ -1,4 +1,4 @@
-// Builds the scene the scripts expect (shared/JOBS.md), as the Unity scene held it: every script on
+// Builds the scene the scripts expect, as the Unity scene held it: every script on
 // its object, with tags, layers, colliders, lights, sounds and the two prefabs. The art and sounds
 // are missing, so each Texture, AudioClip and GUISkin field gets a blank one named after the field.
 using System;

@@ -1,4 +1,4 @@
-// One short test a job of shared/JOBS.md, played as a user plays it from host/.
+// One short test a job the game offers, played as a user plays it from host/.
 using UnityEngine;
 using Xunit;
 using static Play;
@@ -6,7 +6,7 @@ using static Play;
 public class Jobs
 {
     [Fact]
-    public void J01_StartShowsTheMachine()
+    public void StartShowsTheMachine()
     {
         var screen = Fresh();
         Assert.Contains("texts: Credits: 500 | Bet 1 | Lines 25 | Total 25", screen);
@@ -16,7 +16,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J02_BetMovesByOneAndNotBelowOne()
+    public void BetMovesByOneAndNotBelowOne()
     {
         Fresh();
         var screen = Do("tap BetAdd");
@@ -28,7 +28,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J03_LinesShowOnTheLinesScreen()
+    public void LinesShowOnTheLinesScreen()
     {
         Fresh();
         var screen = Do("tap LineMinus");
@@ -40,7 +40,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J04_SpinPaysTheWinAndSavesIt()
+    public void SpinPaysTheWinAndSavesIt()
     {
         Fresh();
         Assert.Contains("camera (0.00, 3.40, -1.04)", Spin(Top, Nines, Bottom, "wait 2"));
@@ -60,7 +60,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J05_GambleDoublesOnTheRightColour()
+    public void GambleDoublesOnTheRightColour()
     {
         Fresh();
         Win();
@@ -74,7 +74,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J06_CashOutPaysTheWin()
+    public void CashOutPaysTheWin()
     {
         Fresh();
         Win();
@@ -83,7 +83,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J07_ScreenViewsZoomAndReturn()
+    public void ScreenViewsZoomAndReturn()
     {
         Fresh();
         Assert.Contains("camera (0.00, 3.40, -1.04)", Do("tap MainScreen", "wait 2"));
@@ -93,7 +93,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J08_MenuOpensAndCloses()
+    public void MenuOpensAndCloses()
     {
         Fresh();
         var screen = Menu();
@@ -106,7 +106,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J09_GetCreditsGoesToTheOfferWallAndBilling()
+    public void GetCreditsGoesToTheOfferWallAndBilling()
     {
         Fresh();
         var screen = Menu("tap GET CREDITS", "tap FREE CREDITS", "tap 55,000 CREDITS - $4.99");
@@ -117,7 +117,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J10_StatsCountAndReset()
+    public void StatsCountAndReset()
     {
         Fresh();
         Spin(Top, Mid, Bottom);
@@ -127,7 +127,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J11_OptionsTakeEffectAndAreKept()
+    public void OptionsTakeEffectAndAreKept()
     {
         Fresh();
         var screen = Menu("tap OPTIONS", "tap MUSIC: ON", "tap Restore Purchase");
@@ -139,7 +139,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J12_GooglePlaySignsInAndKeepsScores()
+    public void GooglePlaySignsInAndKeepsScores()
     {
         Fresh();
         Assert.Contains("Button GP (green)", Do("tap GP"));
@@ -153,14 +153,14 @@ public class Jobs
     }
 
     [Fact]
-    public void J13_RateOpensTheStore()
+    public void RateOpensTheStore()
     {
         Fresh();
         Assert.Contains("open market://details?id=com.example.slots", Menu("tap * RATE *"));
     }
 
     [Fact]
-    public void J14_RemoveAdsOnlyWhenPaid()
+    public void RemoveAdsOnlyWhenPaid()
     {
         Fresh();
         Assert.Contains("Billing: purchase of removeads not completed", Menu("tap REMOVE ADS"));
@@ -173,7 +173,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J15_DebugScreenBehindThePassword()
+    public void DebugScreenBehindThePassword()
     {
         Fresh();
         Assert.Contains("TextField Enter Password", Menu("tap 795 475"));
@@ -188,7 +188,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J16_InterstitialAfterAMinuteIdle()
+    public void InterstitialAfterAMinuteIdle()
     {
         Fresh();
         Assert.DoesNotContain("Slots shown", Do("wait 59"));
@@ -197,7 +197,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J17_FreeCreditsWhenOut()
+    public void FreeCreditsWhenOut()
     {
         Fresh();
         machine.credits = 0;
@@ -208,7 +208,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J18_CreditsComeBackAndATamperedSaveIsWiped()
+    public void CreditsComeBackAndATamperedSaveIsWiped()
     {
         Fresh();
         Spin(Top, Mid, Bottom);
@@ -220,7 +220,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J19_TapjoyPointsAreShownAndSpentFirst()
+    public void TapjoyPointsAreShownAndSpentFirst()
     {
         Fresh();
         TapjoyPlugin.points = 40;
@@ -230,7 +230,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J20_LabelsFollowTheOptionAndTheGamble()
+    public void LabelsFollowTheOptionAndTheGamble()
     {
         Fresh();
         var screen = Do("wait 0.1");
@@ -243,7 +243,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J21_FloatSaveComesBack()
+    public void FloatSaveComesBack()
     {
         Fresh();
         EncryptPP.savefloat("a", "b", 12.5f);
