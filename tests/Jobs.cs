@@ -24,7 +24,7 @@ public class Jobs
         Assert.Contains("lit: BetMinus", screen);
         screen = Do("tap BetMinus", "tap BetMinus");
         Assert.Contains("Bet 1", screen);
-        Assert.DoesNotContain("BetMinus", screen.Split("lit:")[1].Split('\n')[0]);
+        Assert.DoesNotContain("BetMinus", Lit(screen));
     }
 
     [Fact]

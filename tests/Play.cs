@@ -72,4 +72,7 @@ static class Play
     public static string Win() => Spin(Top, Nines, Bottom);
 
     public static string Menu(params string[] taps) => Do(new[] { "tap gear", "wait 1" }.Concat(taps).ToArray());
+
+    // The buttons whose light is on, from the screen's `lit:` line.
+    public static string Lit(string screen) => screen.Split("lit:")[1].Split('\n')[0];
 }

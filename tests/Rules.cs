@@ -89,7 +89,7 @@ public class Rules
         machine.credits = 50;
         var screen = Do("tap BetAdd");
         Assert.Contains("Bet 1", screen);
-        Assert.DoesNotContain("BetAdd", screen.Split("lit:")[1].Split('\n')[0]);
+        Assert.DoesNotContain("BetAdd", Lit(screen));
         Assert.Contains("Bet 2 | Lines 24", Do("tap LineMinus", "tap BetAdd"));
         Assert.Contains("Lines 24", Do("tap LineAdd"));
         Assert.Contains("Lines 25", Do("tap LineMax"));
